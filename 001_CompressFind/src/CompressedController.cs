@@ -92,6 +92,8 @@ namespace CompressFind
         public static int getTarOfEntries(String strFileName)
         {
             Stream s = File.OpenRead(strFileName);
+            if (strFileName.ToLower().Contains(".gz"))
+                s = new GZipInputStream(s);
             int i = 0;
             TarInputStream stream = new TarInputStream(s);
             TarEntry tarEntry;
@@ -642,6 +644,7 @@ namespace CompressFind
             else
             {
                 archive = TarArchive.CreateInputTarArchive(new TarInputStream(s));
+                stream = archive.getTarInputStream();
                 if (stream != null)
                     tarEntry = stream.GetNextEntry();
             }

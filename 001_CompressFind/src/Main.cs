@@ -72,6 +72,7 @@ namespace CompressFind
         {
             ArrayList icons = CompressedController.getFilesIconsList(archive);
             DataColumn column = table.Columns.Add("Icon", typeof(Icon));
+            column.SetOrdinal(0);
             ZipInputStream zipInput = new ZipInputStream(File.OpenRead(archive));
             ZipEntry entry;
             int row = 0;
@@ -100,10 +101,7 @@ namespace CompressFind
             {
                 dataGridView.DataSource = table;
                 if (!IsTar)
-                {
-                    dataGridView.Columns["Icon"].DisplayIndex = 0;
                     dataGridView.Columns["Icon"].DefaultCellStyle.NullValue = null;
-                }
                 toolStripStatusLabel.Text = archive;
             });
         }

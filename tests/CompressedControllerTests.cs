@@ -92,5 +92,20 @@ namespace CompressFind.Tests
 
             Assert.Equal("nothing here", File.ReadAllText("c:/temp/compressed/b.log"));
         }
+
+        [Theory]
+        [InlineData("x.zip")]
+        [InlineData("x.tar")]
+        [InlineData("x.tar.gz")]
+        public void FindsTheEntriesThatHoldTheText(string name)
+        {
+            string archive = MakeArchive(NewFolder(), name, Entries);
+            Func<bool, ArrayList> search = isMatchCase => name.Contains("tar")
+                ? CompressedController.searchTextInTar(archive, "Hello", pd, isMatchCase, worker)
+                : CompressedController.searchTextInZip(archive, "Hello", pd, isMatchCase, worker);
+
+            Assert.Equal(new[] { "a.txt" }, search(true).Cast<string>());
+            Assert.Equal(new[] { "a.txt", "sub/c.xml" }, search(false).Cast<string>());
+        }
     }
 }

@@ -706,7 +706,6 @@ namespace CompressFind
             if (isTarGz)
             {
                 archive = TarArchive.CreateInputTarArchive(new GZipInputStream(s));
-                tarEntry = archive.GetNextEntry();
                 stream = archive.getTarInputStream();
                 
             }
@@ -714,7 +713,6 @@ namespace CompressFind
             {
                 archive = TarArchive.CreateInputTarArchive(new TarInputStream(s));
                 stream = archive.getTarInputStream();
-                tarEntry = stream.GetNextEntry();
             }
            
             while ((tarEntry = archive.GetNextEntry()) != null)
@@ -746,9 +744,6 @@ namespace CompressFind
                         str = Encoding.ASCII.GetString(data);
                         rawData.Append(str);
                     }
-
-                    stream.Close();
-                    s.Close();
                     
                     if (isMatchCase)
                     {

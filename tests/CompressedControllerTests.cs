@@ -107,5 +107,59 @@ namespace CompressFind.Tests
             Assert.Equal(new[] { "a.txt" }, search(true).Cast<string>());
             Assert.Equal(new[] { "a.txt", "sub/c.xml" }, search(false).Cast<string>());
         }
+
+        [Theory]
+        [InlineData(true, "sub/b.log")]
+        [InlineData(false, "b.log")]
+        public void ExtractsAZipWithOrWithoutItsFolders(bool isWithFullPath, string extracted)
+        {
+            string folder = NewFolder();
+            string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
+
+            CompressedController.Unzip(MakeArchive(folder, "x.zip", Entries), destination, pd, isWithFullPath);
+
+            Assert.Equal("nothing here", File.ReadAllText(Path.Combine(destination, extracted)));
+            Assert.Equal(isWithFullPath, File.Exists(Path.Combine(destination, "sub", "b.log")));
+        }
+
+        [Fact]
+        public void ExtractsATarGz()
+        {
+            string folder = NewFolder();
+
+            CompressedController.Unzip(MakeArchive(folder, "x.tar.gz", Entries), Path.Combine(folder, "out"), pd, false);
+
+            Assert.Equal("hello there", File.ReadAllText(Path.Combine(folder, "out", "sub", "c.xml")));
+        }
+
+        [Fact]
+        public void WritesNoZipEntryOutsideTheFolder()
+        {
+            string folder = NewFolder();
+            string destination = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
+
+            CompressedController.Unzip(MakeArchive(folder, "x.zip", "../x.txt=out", "a.txt=in"), destination, pd, true);
+
+            Assert.False(File.Exists(Path.Combine(folder, "x.txt")));
+            Assert.True(File.Exists(Path.Combine(destination, "a.txt")));
+        }
+
+        [Fact]
+        public void ExtractsEveryZipOfAFolder()
+        {
+            string source = NewFolder();
+            string destination = NewFolder();
+            MakeArchive(source, "one.zip", "a.txt=1", "b.txt=2");
+            MakeArchive(source, "two.zip", "c.txt=3", "d.txt=4");
+            List<string> seen = new List<string>();
+            pd.UpdateMaxProgress(1);
+
+            CompressedController.UnzipAllFolder(source, destination, pd, max => seen.Add("max " + max),
+                counter => seen.Add("step " + counter), file => seen.Add(Path.GetFileName(file)), false);
+
+            Assert.Equal(new[] { "a.txt", "b.txt", "c.txt", "d.txt" }, Directory.GetFiles(destination).Select(Path.GetFileName).OrderBy(f => f));
+            Assert.Equal(new[] { "max 2", "step 1", "step 2" }, seen.Where(s => !s.EndsWith(".zip")));
+            Assert.Equal(new[] { "one.zip", "two.zip" }, seen.Where(s => s.EndsWith(".zip")).OrderBy(s => s));
+        }
     }
 }

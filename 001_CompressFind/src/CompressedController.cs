@@ -500,7 +500,7 @@ namespace CompressFind
                 if (!IsInsideFolder(strPathToExtract, strPathToExtract + "\\" + dir))
                     continue;
                 
-                System.IO.Directory.CreateDirectory(strPathToExtract + dir);
+                System.IO.Directory.CreateDirectory(strPathToExtract + "\\" + dir);
             
                 if ((fName != String.Empty) && (fName != null))
                 {

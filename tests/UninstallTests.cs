@@ -4,6 +4,9 @@ using System.Reflection;
 using System.Threading;
 using Xunit;
 
+// The Uninstall test sets PATH, which is not safe while another test's thread reads the environment.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CompressFind.Tests
 {
     public class UninstallTests

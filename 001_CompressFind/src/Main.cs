@@ -67,7 +67,7 @@ namespace CompressFind
             pd.ShowDialog(this);
         }
 
-        // getFilesIconsList holds a slot for every zip entry, folders included; the table a row for every file.
+        // getFilesIconsList holds a slot for every zip entry, folders included; the table a row for every other entry.
         private void AddIcons(DataTable table)
         {
             ArrayList icons = CompressedController.getFilesIconsList(archive);
@@ -78,7 +78,7 @@ namespace CompressFind
             int row = 0;
             for (int slot = 0; slot < icons.Count && (entry = zipInput.GetNextEntry()) != null; slot++)
             {
-                if (entry.IsFile)
+                if (!entry.IsDirectory)
                     table.Rows[row++][column] = icons[slot] ?? DBNull.Value;
             }
             zipInput.Close();

@@ -69,7 +69,8 @@ namespace CompressFind.Tests
         public void ListsTheArchivesFiles(string name)
         {
             DataTable table = new DataTable();
-            int count = CompressedController.fillTableWithEntries(MakeArchive(NewFolder(), name, Entries), ref table, worker, pd);
+            string folder = Directory.CreateDirectory(Path.Combine(NewFolder(), "tar")).FullName; // the folder's name is no archive type
+            int count = CompressedController.fillTableWithEntries(MakeArchive(folder, name, Entries), ref table, worker, pd);
 
             Assert.Equal(3, count);
             Assert.Equal(new[] { "a.txt|Text File|", "b.log|Text File|sub/", "c.xml|XML Document|sub/" },

@@ -55,7 +55,7 @@ namespace CompressFind
         {
             bool isCompresed = false;
 
-            if (strFileName.ToLower().Contains("zip"))
+            if (Path.GetFileName(strFileName).ToLower().Contains("zip"))
             {
                 Stream s = File.OpenRead(strFileName);
                 return CompressedController.Unzip(s, strExtractTo, pd, isWithFullPath);
@@ -312,7 +312,7 @@ namespace CompressFind
             string fileName = string.Empty;
             string path = string.Empty;
 
-            bool isTar = strFileName.ToLower().Contains("tar");
+            bool isTar = Path.GetFileName(strFileName).ToLower().Contains("tar");
             bool isGz = strFileName.ToLower().Contains(".gz");
             
             ZipInputStream zipInput = null;

@@ -25,7 +25,7 @@ namespace CompressFind
 
         private bool IsTar
         {
-            get { return archive.ToLower().Contains("tar"); }
+            get { return Path.GetFileName(archive).ToLower().Contains("tar"); }
         }
 
         private int CountEntries()

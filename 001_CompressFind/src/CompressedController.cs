@@ -598,7 +598,7 @@ namespace CompressFind
                     byte[] data = new byte[4096];
                     while ((size = zipInput.Read(data, 0, data.Length)) > 0)
                     {
-                        str = Encoding.ASCII.GetString(data);
+                        str = Encoding.ASCII.GetString(data, 0, size);
                         rawData.Append(str);
                     }
 
@@ -741,7 +741,7 @@ namespace CompressFind
                     byte[] data = new byte[2048];
                     while ((size = stream.Read(data, 0, data.Length)) > 0)
                     {
-                        str = Encoding.ASCII.GetString(data);
+                        str = Encoding.ASCII.GetString(data, 0, size);
                         rawData.Append(str);
                     }
                     

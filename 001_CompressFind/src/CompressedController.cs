@@ -354,7 +354,7 @@ namespace CompressFind
             dt.Columns.Add("File Name");
             dt.Columns.Add("Date");
 
-            if (!isTar)
+            if (!isTar && entry != null)
             {
                 if (entry.Size != -1)
                     dt.Columns.Add("Size");

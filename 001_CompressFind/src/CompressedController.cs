@@ -218,12 +218,14 @@ namespace CompressFind
                         }
                     }
                     writer.Close();
+                    zipInput.Close();
                     if (needToOpen)
                         openFile(fName);
 
                     return;
                 }
             }
+            zipInput.Close();
         }
 
         public static ArrayList getFilesIconsList(String strFileName)
@@ -369,6 +371,7 @@ namespace CompressFind
             {
                 if (bw.CancellationPending)
                 {
+                    s.Close();
                     return 0;
                 }
                 bw.ReportProgress(i);
@@ -576,6 +579,7 @@ namespace CompressFind
             {
                 if (bw.CancellationPending)
                 {
+                   zipInput.Close();
                    return filesList;
                 }
                 string dir = Path.GetDirectoryName(entry.Name);
@@ -719,6 +723,7 @@ namespace CompressFind
             {
                 if (bw.CancellationPending)
                 {
+                    archive.Close();
                     return filesList;
                 }
                 string dir = Path.GetDirectoryName(tarEntry.Name);

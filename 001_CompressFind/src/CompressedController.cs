@@ -297,6 +297,7 @@ namespace CompressFind
                 catch (Exception exc)
                 {
                     Console.WriteLine(exc.StackTrace);
+                    iconArray.Add(null);
                 }
             }
             zipInput.Close();
@@ -809,7 +810,10 @@ namespace CompressFind
             hImgSmall = Win32.SHGetFileInfo(fName, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (SHGFI_ICON | SHGFI_SMALLICON));
 
             if (hImgSmall.ToInt32() != 0)
-                myIcon = Icon.FromHandle(shinfo.hIcon);
+            {
+                myIcon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+                Win32.DestroyIcon(shinfo.hIcon);
+            }
 
             return myIcon;
         }
@@ -837,5 +841,8 @@ namespace CompressFind
 
         [DllImport("shell32.dll")]
         public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
+
+        [DllImport("user32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
     } 
 }

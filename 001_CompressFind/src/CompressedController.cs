@@ -89,7 +89,7 @@ namespace CompressFind
             return i;
         }
 
-        public static int getTarOfEntries(String strFileName)
+        public static int getNumberOfTarEntries(String strFileName)
         {
             Stream s = File.OpenRead(strFileName);
             if (strFileName.ToLower().Contains(".gz"))
@@ -332,7 +332,7 @@ namespace CompressFind
 
             if (isTar)
             {
-                numOfFiles = getTarOfEntries(strFileName);
+                numOfFiles = getNumberOfTarEntries(strFileName);
                 pd.UpdateMaxProgress(numOfFiles + 1);
 
                 if (isGz)

@@ -30,7 +30,7 @@ namespace CompressFind
 
         private int CountEntries()
         {
-            return IsTar ? CompressedController.getTarOfEntries(archive) : CompressedController.getNumberOfEntries(archive);
+            return IsTar ? CompressedController.getNumberOfTarEntries(archive) : CompressedController.getNumberOfEntries(archive);
         }
 
         private static string EntryName(DataGridViewRow row)

@@ -45,7 +45,6 @@ namespace CompressFind
 
                 {
                     tarArchive.ExtractContents(destPath);
-                    string s = tarArchive.ToString();
                     tarArchive.Close();
                 }
             }
@@ -583,7 +582,6 @@ namespace CompressFind
                    zipInput.Close();
                    return filesList;
                 }
-                string dir = Path.GetDirectoryName(entry.Name);
                 string fName = Path.GetFileName(entry.Name);
 
                 pd.UpdateLabel("Searching File " + fName);
@@ -727,7 +725,6 @@ namespace CompressFind
                     archive.Close();
                     return filesList;
                 }
-                string dir = Path.GetDirectoryName(tarEntry.Name);
                 string fileName = Path.GetFileName(tarEntry.Name);
 
                 pd.UpdateLabel("Searching File " + fileName);
@@ -801,13 +798,11 @@ namespace CompressFind
 
 
             IntPtr hImgSmall;
-            string fName;      //the file name to get the icon
             SHFILEINFO shinfo = new SHFILEINFO();
             Icon myIcon = null;
-            fName = filename;
 
             //get the small icon
-            hImgSmall = Win32.SHGetFileInfo(fName, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (SHGFI_ICON | SHGFI_SMALLICON));
+            hImgSmall = Win32.SHGetFileInfo(filename, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (SHGFI_ICON | SHGFI_SMALLICON));
 
             if (hImgSmall.ToInt32() != 0)
             {

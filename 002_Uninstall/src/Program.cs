@@ -6,14 +6,10 @@ namespace Uninstall
     {
         static void Main(string[] args)
         {
-            string parameters = "";
-            Process process = new Process();
-            process.EnableRaisingEvents = false;
-            parameters = "/uninstall {49E97817-C4B8-4BF1-9473-594435E90300}";
+            string parameters = "/uninstall {49E97817-C4B8-4BF1-9473-594435E90300}";
             // Starts msiexec and returns at once; the removal keeps running after this program
             // exits.
             Process.Start("msiexec", parameters);
-            process.Close();
         }
     }
 }

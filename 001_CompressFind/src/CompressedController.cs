@@ -791,18 +791,12 @@ namespace CompressFind
 
         public static Icon getIcon(String filename)
         {
-
-            const uint SHGFI_ICON = 0x000000100;     // get icon
-        const uint SHGFI_LARGEICON = 0x000000000;     // get large icon
-        const uint SHGFI_SMALLICON = 0x000000001;     // get small icon
-
-
             IntPtr hImgSmall;
             SHFILEINFO shinfo = new SHFILEINFO();
             Icon myIcon = null;
 
             //get the small icon
-            hImgSmall = Win32.SHGetFileInfo(filename, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (SHGFI_ICON | SHGFI_SMALLICON));
+            hImgSmall = Win32.SHGetFileInfo(filename, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), (Win32.SHGFI_ICON | Win32.SHGFI_SMALLICON));
 
             if (hImgSmall.ToInt32() != 0)
             {

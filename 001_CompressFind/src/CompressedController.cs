@@ -176,7 +176,7 @@ namespace CompressFind
         {
             Process P = new Process();
             P.StartInfo.FileName = "explorer.exe";
-            P.StartInfo.Arguments = @"c:\temp\compressed\" + filename; ;
+            P.StartInfo.Arguments = @"c:\temp\compressed\" + filename;
             P.StartInfo.WindowStyle = ProcessWindowStyle.Maximized;
             P.Start();
         }
